@@ -1,0 +1,16 @@
+using Microsoft.Extensions.Options;
+using Sellerix.Protocol.Http.Client.RequestRunner.Configuration;
+
+namespace Sellerix.IntegrationTests.Base.Api.Configuration;
+
+/// <summary>
+/// Bound from configuration through IOptions; NetworkingConfig is declared non-null but stays null
+/// if its section is missing.
+/// </summary>
+public class GameApiConfig
+{
+    /// <summary>
+    /// Конфигурация сети Sellerix: Url сервера + Настройки авторизации + Параметры заголовков запроса
+    /// </summary>
+    public NetworkingConfiguration NetworkingConfig { get; set; } = null!;
+}
