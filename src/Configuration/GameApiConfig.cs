@@ -1,5 +1,6 @@
 using Microsoft.Extensions.Options;
 using Sellerix.Protocol.Http.Client.RequestRunner.Configuration;
+using Sellerix.Protocol.Http.Interfaces;
 
 namespace Sellerix.IntegrationTests.Base.Api.Configuration;
 
@@ -7,7 +8,7 @@ namespace Sellerix.IntegrationTests.Base.Api.Configuration;
 /// Bound from configuration through IOptions; NetworkingConfig is declared non-null but stays null
 /// if its section is missing.
 /// </summary>
-public class GameApiConfig
+public class GameApiConfig : IConfigurationsPersistence
 {
     /// <summary>
     /// Конфигурация сети Sellerix: Url сервера + Настройки авторизации + Параметры заголовков запроса

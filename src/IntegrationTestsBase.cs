@@ -1,0 +1,8 @@
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Sellerix.IntegrationTests.Base;
+
+public abstract class IntegrationTestsBase
+{
+    protected abstract IServiceScope GetScope();
+}

@@ -1,0 +1,4 @@
+// Stand-in for the types library that src/ imports.
+namespace Sellerix.Types.Interfaces;
+
+public interface IBaseDTO;
