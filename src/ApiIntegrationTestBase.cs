@@ -100,8 +100,7 @@ public class ApiIntegrationTestBase<
         where TRequest : BaseHttpRequest
         where TResponse : BaseHttpResponse
     {
-        var response = await _client.SendRequestAsync(func, request);
-        return response;
+        return await _client.SendRequestAsync(func, request);
     }
 
     /// <summary>
