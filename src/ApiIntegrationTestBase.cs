@@ -2,6 +2,8 @@ using FluentAssertions;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
+using Sellerix.IntegrationTests.Base.Api.Configuration;
 using Sellerix.IntegrationTests.Base.Api.Protocol;
 using Sellerix.Protocol.Http.Client.CustomNetwork;
 using Sellerix.Protocol.Http.Interfaces;
@@ -148,7 +150,7 @@ public class GameApiClient<
     }
     
     public GameApiClient(IApiOperationHandlerBinding<TChangedDto> apiOperationHandlerBinding,
-        Microsoft.Extensions.Options.IOptions<IntegrationTests.Base.Api.Configuration.GameApiConfig> config,
+        IOptions<GameApiConfig> config,
         CustomNetwork<
             TOperations, 
             TEvents, 
@@ -157,7 +159,7 @@ public class GameApiClient<
             TOperationCode, 
             TErrorCode
         > customNetwork,
-        Microsoft.Extensions.Logging.ILogger<GameApiClient<
+        ILogger<GameApiClient<
             TOperations, 
             TEvents, 
             TChangedDto, 

@@ -21,7 +21,7 @@ public class ApiOperationClient<TChangedDto, TOperations, TSessionPersistence> :
         IProtocolSerializer serializer, 
         IApiOperationHandlerBinding<TChangedDto> handlers, 
         TOperations httpOperations,
-        Sellerix.Protocol.Http.Interfaces.IConfigurationsPersistence configurations) : 
+        IConfigurationsPersistence configurations) : 
         base(serializer, handlers, httpOperations, configurations)
     {
     }
